@@ -88,7 +88,7 @@ public class MenuItem : System.Web.UI.UserControl {
     file = this.Context.Request.FilePath;
     if (this.Context.Session.IsCookieless) {
       // we remove the session token from the file 
-      int startIndex = this.Context.Request.ApplicationPath.Length;
+      int startIndex = this.Context.Request.ApplicationPath.TrimEnd('/').Length;
       // In cookieless mode the resolved path is expected to look like "/app/(token)/page.aspx".
       // With an application path of "/app" (length 4) the next "/" is searched from index 5, and
       // the removal leaves "/app/page.aspx". If there is no later "/", IndexOf returns -1 and
@@ -110,8 +110,7 @@ public class MenuItem : System.Web.UI.UserControl {
       // no query parameter set
       return createdHref;
     }
-    // A "?" at index 0 is not counted, so such an href gets a second "?".
-    if (createdHref.IndexOf("?") > 0) {
+    if (createdHref.IndexOf("?") >= 0) {
       // href alreay has parameter
       createdHref = createdHref + "&" + QueryParameter + "=";
     } else {

@@ -5,6 +5,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using SessionMode = System.Web.SessionState.SessionStateMode;
 
 public class Associations : System.Web.UI.UserControl {
   /// <summary>

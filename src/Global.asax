@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="InfoPortal.Branding.Global" %>

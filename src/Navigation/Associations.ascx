@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="InfoPortal.Branding.Navigation.Associations" AutoEventWireup="false" %>
