@@ -53,12 +53,14 @@ page=$(get assoc "/Default.aspx?clear=1")
 check "cleared: no table" "$page" '<table' absent
 
 # Error page
+page=$(get error "/BrandingTemplate/DefaultError.aspx")
+check "error page visited directly: its own text, no error" "$(head -1 <<< "$page")" '^<html>$'
 check "failed request redirected to the error page" "$(curl -s -D - -o /dev/null "$site/Missing.aspx")" '^Location: .*/BrandingTemplate/DefaultError\.aspx'
 page=$(get error "/Missing.aspx")
 check "error page shows the error in comments" "$page" '<!-- An Exception occured while trying to evaluate the last Request -->'
 check "error page shows the failed URL" "$page" "RawUrl: $site/Missing.aspx"
 check "error page shows the exception" "$page" 'System\.Web\.HttpException.*Missing\.aspx.* does not exist'
-page=$(get error "/x--%3E.aspx")
+page=$(get error "/Navigation/x--%3E.aspx")
 check "error text HTML-encoded" "$page" 'from the client \(&gt;\)'
 check "no raw > in the error text" "$page" 'from the client \(>\)' absent
 

@@ -13,7 +13,7 @@ public class DefaultError : System.Web.UI.Page {
       System.Exception ex = HttpContext.Current.Application["LastException"] as System.Exception;
       string exceptionMessage;
       string commentedException;
-      string absoluteUri = HttpContext.Current.Application["AbsoluteUri"].ToString();
+      string absoluteUri = Convert.ToString(HttpContext.Current.Application["AbsoluteUri"]);
       if(ex != null){
         commentedException = "<!-- An Exception occured while trying to evaluate the last Request -->";
         commentedException += "<!-- Exception Details: ******************************************* -->";

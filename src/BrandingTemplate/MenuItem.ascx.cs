@@ -91,10 +91,12 @@ public class MenuItem : System.Web.UI.UserControl {
       int startIndex = this.Context.Request.ApplicationPath.TrimEnd('/').Length;
       // In cookieless mode the resolved path is expected to look like "/app/(token)/page.aspx".
       // With an application path of "/app" (length 4) the next "/" is searched from index 5, and
-      // the removal leaves "/app/page.aspx". If there is no later "/", IndexOf returns -1 and
-      // Remove throws.
-      int index = thisFile.IndexOf("/",startIndex + 1);
-      thisFile = thisFile.Remove(startIndex, index - startIndex);
+      // the removal leaves "/app/page.aspx". A path without the token, such as "/page.aspx" or
+      // "http://host/", is kept as it is.
+      if (thisFile.IndexOf("/(") == startIndex) {
+        int index = thisFile.IndexOf("/",startIndex + 1);
+        thisFile = thisFile.Remove(startIndex, index - startIndex);
+      }
     }
     // Compared without regard to case, so the active class is chosen even when the case of the
     // href differs from the request path.
