@@ -5,7 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using SessionMode = System.Web.SessionState.SessionStateMode;
 
 public class Associations : System.Web.UI.UserControl {
   /// <summary>
@@ -25,7 +24,7 @@ public class Associations : System.Web.UI.UserControl {
 
   public void AddAssociation(string label, string url, bool isDefault) {
     // Without session state there is nowhere to keep the list, so the call is ignored.
-    if (this.Session.Mode == SessionMode.Off) {
+    if (this.Session.Mode == SessionStateMode.Off) {
       return;
     }
     if (Session["AccountAssociation"] == null) {
@@ -46,7 +45,7 @@ public class Associations : System.Web.UI.UserControl {
   #endregion Own Methods
 
   private void Page_Load(object sender, System.EventArgs e) {
-    if (this.Session.Mode == SessionMode.Off) {
+    if (this.Session.Mode == SessionStateMode.Off) {
       return;
     }
     LabelUrl label;
