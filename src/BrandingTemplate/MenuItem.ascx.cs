@@ -15,7 +15,6 @@ public class MenuItem : System.Web.UI.UserControl {
   protected string href= "";
 
   protected System.Web.UI.WebControls.HyperLink HyperLinkControl;
-  protected System.Web.UI.WebControls.HyperLink hyperLink;
   
   #region Properties
   [Bindable(true)]
